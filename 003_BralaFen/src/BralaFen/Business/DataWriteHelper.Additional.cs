@@ -1594,12 +1594,12 @@ namespace BralaFen.Business
 				DateTimeDataFormatter.DateTimeFormatArgs date = (DateTimeDataFormatter.DateTimeFormatArgs)myCell.DataFormatArgs;
 				string Format = date.Format;
 				// The longer tokens are replaced first (yyyy before yy, dddd before ddd before dd
-				// before d) so a shorter token does not split a longer one. A single M is dropped
-				// after MM.
+				// before d) so a shorter token does not split a longer one. After MM, a single M
+				// outside the bracketed tokens just put in is dropped.
 				Format = Format.Replace("yyyy", string.Format("[YEAR{0}]", text));
 				Format = Format.Replace("yy", string.Format("[YEAR{0}]", text));
 				Format = Format.Replace("MM", string.Format("[MONTH{0}]", text));
-				Format = Format.Replace("M", "");
+				Format = Regex.Replace(Format, @"M(?![^\[]*\])", "");
 				if (Format.Contains("dddd"))
 				{
 					Format = Format.Replace("dddd", string.Format("[WEEKDAYL{0}]", text));
@@ -1724,7 +1724,7 @@ namespace BralaFen.Business
 					}
 					if (text2.EndsWith(text))
 					{
-						result = text2.Remove(text2.Length - 2, 2);
+						result = text2.Remove(text2.Length - text.Length);
 					}
 					else
 					{
