@@ -75,9 +75,9 @@ namespace BralaFen.Forms
             this.checkBoxNoShowPageTop.Checked = this.myReportDesignerData.NoShowPageTop;
             if (string.IsNullOrEmpty(myReportDesignerData.TitleShowCondition))
             {
-                // When no condition is saved, the title defaults to "纸张尾部". The combo text is free
+                // When no condition is saved, the title defaults to "无条件显示". The combo text is free
                 // text, so any typed value is saved back unchanged.
-                this.comboBoxTitleShowCondition.Text = "纸张尾部";
+                this.comboBoxTitleShowCondition.Text = "无条件显示";
             }
             else
             {
@@ -382,7 +382,7 @@ namespace BralaFen.Forms
             // comboBoxTitleShowCondition
             // 
             this.comboBoxTitleShowCondition.FormattingEnabled = true;
-            this.comboBoxTitleShowCondition.Items.AddRange(new object[] { "首页", "纸张尾部", "末页" });
+            this.comboBoxTitleShowCondition.Items.AddRange(new object[] { "无条件显示", "只在第一页显示", "在每一页的顶端显示" });
             this.comboBoxTitleShowCondition.Location = new Point(106, 164);
             this.comboBoxTitleShowCondition.Name = "comboBoxTitleShowCondition";
             this.comboBoxTitleShowCondition.Size = new Size(116, 20);
