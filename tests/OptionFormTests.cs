@@ -5,6 +5,9 @@ using CxModel;
 using CxModel.Model;
 using Xunit;
 
+// Windows Forms and System.Drawing start up once per process under Mono: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     public class OptionFormTests
