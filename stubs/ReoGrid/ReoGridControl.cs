@@ -163,8 +163,7 @@ namespace unvell.ReoGrid
             {
                 for (int r = range.Row; r <= range.EndRow + 1; r++)
                 {
-                    if ((r == range.Row && positions.HasFlag(BorderPositions.Top)) || (r == range.EndRow + 1 && positions.HasFlag(BorderPositions.Bottom))
-                        || (r > range.Row && r <= range.EndRow && positions.HasFlag(BorderPositions.InsideHorizontal)))
+                    if (IsLineSet(r, range.Row, range.EndRow, positions, BorderPositions.Top, BorderPositions.Bottom, BorderPositions.InsideHorizontal))
                     {
                         this.horizontalBorders[Key(r, c)] = style;
                     }
@@ -174,13 +173,21 @@ namespace unvell.ReoGrid
             {
                 for (int c = range.Col; c <= range.EndCol + 1; c++)
                 {
-                    if ((c == range.Col && positions.HasFlag(BorderPositions.Left)) || (c == range.EndCol + 1 && positions.HasFlag(BorderPositions.Right))
-                        || (c > range.Col && c <= range.EndCol && positions.HasFlag(BorderPositions.InsideVertical)))
+                    if (IsLineSet(c, range.Col, range.EndCol, positions, BorderPositions.Left, BorderPositions.Right, BorderPositions.InsideVertical))
                     {
                         this.verticalBorders[Key(r, c)] = style;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether the line before index <paramref name="line"/> is among the positions: the first
+        /// line is the outline's start, the one after the last index its end, the others inside.
+        /// </summary>
+        private static bool IsLineSet(int line, int first, int last, BorderPositions positions, BorderPositions start, BorderPositions end, BorderPositions inside)
+        {
+            return positions.HasFlag(line == first ? start : line == last + 1 ? end : inside);
         }
 
         /// <summary>
