@@ -184,7 +184,7 @@ namespace Tests
             var data = new ReportDesignerData();
             Zone zone = Designer.DataZone("1", "Orders");
             data.MainWorkbook.AddRow(data.ZoneRows, zone, ZoneType.MainRow, 20, "明细", "across", null, "down", "margin").自动扩大 = true;
-            data.MainWorkbook.AddRow(data.ZoneRows, zone, ZoneType.MainRow, 25, null, "T", "[A]", null, "bordered");
+            data.MainWorkbook.AddRow(data.ZoneRows, zone, ZoneType.MainRow, 25, null, "[Orders.OrderDate]", "[A]", null, "bordered");
             Worksheet sheet = data.MainWorkbook.Worksheets[0];
             sheet.MergeRange(new RangePosition(0, 0, 2, 1));
             sheet.MergeRange(new RangePosition(0, 1, 1, 2));
@@ -212,7 +212,7 @@ namespace Tests
             XElement[] cells = Designer.Export(data).Element("ReportPage").Band("ReportTitleBand", "CxReportDB_1").Cells();
 
             string[] Attr(string name) => cells.Select(c => (string)c.Attribute(name)).ToArray();
-            Assert.Equal(new[] { "across", "down", "margin", "[YEART]-[MONTHT]-[DAYT]", "[A]", "bordered" }, Attr("Text"));
+            Assert.Equal(new[] { "across", "down", "margin", "[YEAR[Orders.OrderDate]]-[MONTH[Orders.OrderDate]]-[DAY[Orders.OrderDate]]", "[A]", "bordered" }, Attr("Text"));
             Assert.Equal(new[] { "0", "140", "215", "0", "70", "210" }, Attr("Left"));
             Assert.Equal(new[] { "140", "70", "60", "70", "70", "70" }, Attr("Width"));
             Assert.Equal(new[] { "20", "45", "15", "25", "25", "25" }, Attr("Height"));

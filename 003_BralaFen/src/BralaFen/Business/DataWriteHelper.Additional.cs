@@ -1595,28 +1595,29 @@ namespace BralaFen.Business
 				string Format = date.Format;
 				// The longer tokens are replaced first (yyyy before yy, dddd before ddd before dd
 				// before d) so a shorter token does not split a longer one. After MM, a single M
-				// outside the bracketed tokens just put in is dropped.
-				Format = Format.Replace("yyyy", string.Format("[YEAR{0}]", text));
-				Format = Format.Replace("yy", string.Format("[YEAR{0}]", text));
-				Format = Format.Replace("MM", string.Format("[MONTH{0}]", text));
+				// outside the bracketed tokens just put in is dropped. The tokens hold {0} until
+				// all are replaced, so no letter of the cell's text is read as a token.
+				Format = Format.Replace("yyyy", "[YEAR{0}]");
+				Format = Format.Replace("yy", "[YEAR{0}]");
+				Format = Format.Replace("MM", "[MONTH{0}]");
 				Format = Regex.Replace(Format, @"M(?![^\[]*\])", "");
 				if (Format.Contains("dddd"))
 				{
-					Format = Format.Replace("dddd", string.Format("[WEEKDAYL{0}]", text));
+					Format = Format.Replace("dddd", "[WEEKDAYL{0}]");
 				}
 				if (Format.Contains("ddd"))
 				{
-					Format = Format.Replace("ddd", string.Format("[WEEKDAYL{0}]", text));
+					Format = Format.Replace("ddd", "[WEEKDAYL{0}]");
 				}
 				if (Format.Contains("dd"))
 				{
-					Format = Format.Replace("dd", string.Format("[DAY{0}]", text));
+					Format = Format.Replace("dd", "[DAY{0}]");
 				}
 				if (Format.Contains("d"))
 				{
-					Format = Format.Replace("d", string.Format("[DAY{0}]", text));
+					Format = Format.Replace("d", "[DAY{0}]");
 				}
-				text = Format;
+				text = Format.Replace("{0}", text);
 			}
 			if (this.NeedAppendFillRows)
 			{
