@@ -90,7 +90,7 @@ namespace Tests
 
         [Theory]
         [InlineData(null, false, "T", "Top", "20")]
-        [InlineData("只在第一页显示", false, null, "Top", "20")]
+        [InlineData("只在第一页显示", false, "T", "Top", "20")]
         [InlineData("在每一页的顶端显示", false, null, "T|Top", "50")]
         [InlineData("无条件显示", true, "T", null, null)]
         public void TitleConditionAndNoShowPageTopChooseTheTopBands(string condition, bool noShowPageTop, string title, string pageTop, string pageTopHeight)
@@ -219,7 +219,7 @@ namespace Tests
             Assert.Equal(new[] { null, null, "2", "20", "20", "20" }, Attr("Top"));
             Assert.Equal(new[] { "true", "true", "false", "false", "false", "false" }, Attr("CanGrow"));
             Assert.Equal("1, 2, 3, 4", (string)cells[2].Attribute("Padding"));
-            Assert.Equal("Arial,9pt,style=Bold|Italic|", (string)cells[4].Attribute("Font"));
+            Assert.Equal("Arial,9pt,style=Bold|Italic", (string)cells[4].Attribute("Font"));
             Assert.Equal("Right_Align", (string)cells[4].Attribute("HorzAlign"));
             Assert.Equal("Center_Align", (string)cells[4].Attribute("VertAlign"));
             Assert.Equal("none", (string)cells[4].Attribute("BorderPositions"));

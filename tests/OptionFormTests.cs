@@ -57,13 +57,15 @@ namespace Tests
             Assert.True(data.ThickChildBand_OutLine);
         }
 
-        [Fact]
-        public void OkRefusesAFillRowHeightThatIsNotAllDigits()
+        [Theory]
+        [InlineData("2.5")]
+        [InlineData("99999999999")]
+        public void OkRefusesAFillRowHeightThatIsNotAllDigitsOrPastTheIntRange(string height)
         {
             var data = new ReportDesignerData { IsRowFill = true, FillRowHeight = 30 };
             using (OptionForm form = Open(data))
             {
-                Find<TextBox>(form, "textBoxFillRowHeight").Text = "2.5";
+                Find<TextBox>(form, "textBoxFillRowHeight").Text = height;
                 bool messageShown = false;
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>

@@ -732,8 +732,9 @@ namespace BralaFen.Business
 				a = cell.DisplayText;
 				if (a == CxEnum.ZoneName.报表标题.ToString())
 				{
-					// An empty condition counts as "无条件显示".
-					if (string.IsNullOrEmpty(this.myReportDesignerData.TitleShowCondition) || this.myReportDesignerData.TitleShowCondition == "无条件显示")
+					// An empty condition counts as "无条件显示". "只在第一页显示" writes the same
+					// title band, which the report prints once, on its first page.
+					if (string.IsNullOrEmpty(this.myReportDesignerData.TitleShowCondition) || this.myReportDesignerData.TitleShowCondition == "无条件显示" || this.myReportDesignerData.TitleShowCondition == "只在第一页显示")
 					{
 						this.andTitle(b, worksheet, ref i);
 					}
@@ -899,7 +900,6 @@ namespace BralaFen.Business
 			{
 				text = text + Font.FontName + ",";
 			}
-			text = text + Font.FontName + ",";
 			if (Font.IsBold)
 			{
 				text += "style=Bold";
@@ -1205,8 +1205,8 @@ namespace BralaFen.Business
 		/// </summary>
 		private void smpAnalyseFillRowsText(string rText, string xAttributeName)
 		{
-			Regex rg1 = new Regex("^=([a-zA-Z_0-9]*)=点加至100%$");
-			Regex rg2 = new Regex("^=([a-zA-Z_0-9]*)=点加至100%=([0-9,]*)%$");
+			Regex rg1 = new Regex("^=([a-zA-Z_0-9,]*)=点加至100%$");
+			Regex rg2 = new Regex("^=([a-zA-Z_0-9,]*)=点加至100%=([0-9,]*)%$");
 			Regex regex = new Regex("^=([a-zA-Z_0-9]*)=没有数据时");
 			if (!rg1.IsMatch(rText) && !rg2.IsMatch(rText))
 			{
@@ -1495,8 +1495,7 @@ namespace BralaFen.Business
 							this.AddAttribute(xelement2, CxEnum.ReportPageA.HorzAlign.ToString(), this.HorizontalAlignTypeToString(cell));
 							this.AddAttribute(xelement2, CxEnum.ReportPageA.VertAlign.ToString(), this.VerticalAlignTypeToString(cell));
 							// The font is written as "name,size pt" plus style flags, for example
-							// "Arial,10pt,style=Bold|". TrimEnd removes commas only, so the
-							// trailing '|' stays.
+							// "Arial,10pt,style=Bold". TrimEnd removes the trailing '|'.
 							string text2 = cell.Style.FontName + "," + cell.Style.FontSize.ToString() + "pt";
 							string text3 = string.Empty;
 							if (cell.Style.Bold)
@@ -1515,7 +1514,7 @@ namespace BralaFen.Business
 							{
 								text2 = text2 + ",style=" + text3.TrimEnd(new char[]
 								{
-									','
+									'|'
 								});
 							}
 							this.AddAttribute(xelement2, CxEnum.ReportPageA.Font.ToString(), text2);

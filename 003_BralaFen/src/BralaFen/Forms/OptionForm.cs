@@ -135,26 +135,25 @@ namespace BralaFen.Forms
         /// <param name="c">事件变量</param>
         private void buttonOk_Click(object b, EventArgs c)
         {
-            myReportDesignerData.HideZeros = this.checkBoxHideZeros.Checked;
-            myReportDesignerData.IsRowFill = this.checkBoxRowFill.Checked;
-            myReportDesignerData.NoShowPageTop = this.checkBoxNoShowPageTop.Checked;
             if (this.checkBoxRowFill.Checked)
             {
                 // The pattern accepts digits only, so empty text, signs and decimals are rejected.
-                // For example, "20" passes and "-5" or "2.5" do not.
+                // For example, "20" passes and "-5" or "2.5" do not, nor does a number past int's range.
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("^[0-9]+$");
-                if (regex.IsMatch(textBoxFillRowHeight.Text))
+                if (regex.IsMatch(textBoxFillRowHeight.Text) && int.TryParse(textBoxFillRowHeight.Text, out int fillRowHeight))
                 {
-                    myReportDesignerData.FillRowHeight = int.Parse(textBoxFillRowHeight.Text);
+                    myReportDesignerData.FillRowHeight = fillRowHeight;
                 }
                 else
                 {
                     MessageBox.Show("请输入数字！");
-                    // The dialog stays open. HideZeros, IsRowFill and NoShowPageTop have already
-                    // been written to the data object at this point.
+                    // The dialog stays open, and nothing has been written to the data object yet.
                     return;
                 }
             }
+            myReportDesignerData.HideZeros = this.checkBoxHideZeros.Checked;
+            myReportDesignerData.IsRowFill = this.checkBoxRowFill.Checked;
+            myReportDesignerData.NoShowPageTop = this.checkBoxNoShowPageTop.Checked;
             myReportDesignerData.TitleShowCondition = this.comboBoxTitleShowCondition.Text;
             // EmptyRowsPrintOn is only written while row fill is checked. Otherwise the previously
             // saved value is kept.
