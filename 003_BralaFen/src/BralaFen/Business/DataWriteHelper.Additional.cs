@@ -738,12 +738,9 @@ namespace BralaFen.Business
 					{
 						this.andTitle(b, worksheet, ref i);
 					}
-					else if (this.myReportDesignerData.TitleShowCondition != "只在第一页显示")
+					else if (this.myReportDesignerData.TitleShowCondition == "在每一页的顶端显示")
 					{
-						if (this.myReportDesignerData.TitleShowCondition == "在每一页的顶端显示")
-						{
-							this.andTopRow(b, worksheet, ref i);
-						}
+						this.andTopRow(b, worksheet, ref i);
 					}
 				}
 				else if (a == CxEnum.ZoneName.顶端.ToString() && !this.myReportDesignerData.NoShowPageTop)
