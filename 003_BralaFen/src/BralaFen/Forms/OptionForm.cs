@@ -61,7 +61,7 @@ namespace BralaFen.Forms
             this.checkBoxHideZeros.Checked = this.myReportDesignerData.HideZeros;
             // Setting Checked to true raises checkBoxRowFill_CheckedChanged. That handler may
             // prefill the height from the worksheet and select index 0 in the empty-rows combo.
-            // Lines 68 and 84-89 run afterwards and overwrite both with the saved values.
+            // The lines below run afterwards and overwrite both with the saved values.
             this.checkBoxRowFill.Checked = this.myReportDesignerData.IsRowFill;
             if (this.myReportDesignerData.IsRowFill)
             {
@@ -131,9 +131,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 保存并退出
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void buttonOk_Click(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void buttonOk_Click(object sender, EventArgs e)
         {
             if (this.checkBoxRowFill.Checked)
             {
@@ -180,9 +180,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 关闭
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void buttonClose_Click(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             // Closes without writing anything back to myReportDesignerData.
             this.Close();
@@ -191,9 +191,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 填充每行
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void checkBoxRowFill_CheckedChanged(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void checkBoxRowFill_CheckedChanged(object sender, EventArgs e)
         {
             if (this.checkBoxRowFill.Checked)
             {
@@ -225,9 +225,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 显示
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void OptionForm_Shown(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void OptionForm_Shown(object sender, EventArgs e)
         {
             // This handler is needed because CheckedChanged never fires when row fill stays
             // unchecked. Without it, the label and combo would stay enabled as the designer left
@@ -247,9 +247,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 对齐末页列脚底部细直线和右对齐数字
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void checkBoxThinColumnFootBottomLine_CheckedChanged(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void checkBoxThinColumnFootBottomLine_CheckedChanged(object sender, EventArgs e)
         {
             // Both line options need the user script appended, so checking either one also checks
             // that box. Unchecking them never clears it again.
@@ -262,9 +262,9 @@ namespace BralaFen.Forms
         /// <summary>
         /// 报表汇总区顶部细直线
         /// </summary>
-        /// <param name="b">事件发起者</param>
-        /// <param name="c">事件变量</param>
-        private void checkBoxThinSummaryTopLine_CheckedChanged(object b, EventArgs c)
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件变量</param>
+        private void checkBoxThinSummaryTopLine_CheckedChanged(object sender, EventArgs e)
         {
             if (this.checkBoxThinSummaryTopLine.Checked)
             {
