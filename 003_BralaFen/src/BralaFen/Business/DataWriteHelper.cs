@@ -59,7 +59,7 @@ namespace BralaFen.Business
 			this.iTopCount = 0;
 			this.iZoneZeroNode = 0;
 			this.iCellZoneString = 0;
-			this.ReportTitleBand = 0;
+			this.iReportTitleBand = 0;
 			this.iZoneRow = 0;
 			this.iCountZone = 0;
 			this.iChildZoneString = 0;
@@ -215,7 +215,7 @@ namespace BralaFen.Business
 			this.setPaperWidthAndHeight(this.xReport, this.myReportDesignerData.Landscape, this.myReportDesignerData.IsA3);
 			base.AddAttribute(this.xReport, CxEnum.ReportPageA.RawPaperSize.ToString(), this.myReportDesignerData.RawPaperSize);
 			base.AddAttribute(this.xReport, CxEnum.ReportPageA.Watermark_Font.ToString(), this.myReportDesignerData.Watermark_Font);
-			this.andReportTitle(this.xReport);
+			this.addReportTitle(this.xReport);
 			this.addReportPageHeaderBand(this.xReport);
 			if (!this.myReportDesignerData.HidePageFoot)
 			{
@@ -312,7 +312,7 @@ namespace BralaFen.Business
 		private void smpPageBandInfo(global::CxModel.Model.ZoneRow myZoneRow, XElement b, Worksheet worksheet, ref int rowNumber)
 		{
 			XElement b2 = base.AddChildElement(b, "ReportTitleBand");
-			this.ReportTitleBand++;
+			this.iReportTitleBand++;
 			int num = rowNumber;
 			ushort rowHeight = worksheet.GetRowHeight(rowNumber);
 			string text = "";
@@ -645,8 +645,8 @@ namespace BralaFen.Business
 		/// </summary>
 		private void smpFillRows(XElement b, Worksheet worksheet)
 		{
-			DataWriteHelper.ReoGridV1 appdata;
-			appdata.samp = this;
+			FillRowsContext appdata;
+			appdata.writer = this;
 			appdata.currentWorksheet = worksheet;
 			// FillRowHeight is used as the height of every filler cell and of the filler band.
 			appdata.height = this.myReportDesignerData.FillRowHeight;
@@ -722,7 +722,7 @@ namespace BralaFen.Business
 		/// Scans the top sheet. The label is read through the merged cell, so every row inside a
 		/// merged label block matches it.
 		/// </summary>
-		private void andReportTitle(XElement b)
+		private void addReportTitle(XElement b)
 		{
 			string a = string.Empty;
 			Worksheet worksheet = this.myReportDesignerData.TopWorkbook.Worksheets[0];
@@ -736,11 +736,11 @@ namespace BralaFen.Business
 					// title band, which the report prints once, on its first page.
 					if (string.IsNullOrEmpty(this.myReportDesignerData.TitleShowCondition) || this.myReportDesignerData.TitleShowCondition == "无条件显示" || this.myReportDesignerData.TitleShowCondition == "只在第一页显示")
 					{
-						this.andTitle(b, worksheet, ref i);
+						this.addTitle(b, worksheet, ref i);
 					}
 					else if (this.myReportDesignerData.TitleShowCondition == "在每一页的顶端显示")
 					{
-						this.andTopRow(b, worksheet, ref i);
+						this.addTopRow(b, worksheet, ref i);
 					}
 				}
 				else if (a == CxEnum.ZoneName.顶端.ToString() && !this.myReportDesignerData.NoShowPageTop)
@@ -755,7 +755,7 @@ namespace BralaFen.Business
 		/// The title band's height is the sum of the label row and every row absorbed after it,
 		/// inclusive: rows of 20 and 25 give 45.
 		/// </summary>
-		private void andTitle(XElement b, Worksheet worksheet, ref int rowNumber)
+		private void addTitle(XElement b, Worksheet worksheet, ref int rowNumber)
 		{
 			XElement xelement = base.AddChildElement(b, "ReportTitle");
 			this.iRowZeroString++;
@@ -773,7 +773,7 @@ namespace BralaFen.Business
 		}
 
 		/// <summary>
-		/// Same as andTitle, but it writes a 页首 band named from iTopCount.
+		/// Same as addTitle, but it writes a 页首 band named from iTopCount.
 		/// </summary>
 		private void AddPageHeader(XElement b, Worksheet worksheet, ref int rowNumber)
 		{
@@ -797,7 +797,7 @@ namespace BralaFen.Business
 		/// set, the next block too. The next block's cells are offset down by the title height, and
 		/// the band height covers both.
 		/// </summary>
-		private void andTopRow(XElement b, Worksheet worksheet, ref int rowNumber)
+		private void addTopRow(XElement b, Worksheet worksheet, ref int rowNumber)
 		{
 			XElement xelement = base.AddChildElement(b, CxEnum.ZoneName.页首.ToString());
 			this.iTopCount++;
@@ -886,18 +886,18 @@ namespace BralaFen.Business
 		/// Gives "" for null. Otherwise it writes the name followed by a comma, then "style=Bold"
 		/// for bold.
 		/// </summary>
-		private string smpFontsPress(CellContentInfo Font)
+		private string smpFontToString(CellContentInfo font)
 		{
-			if (Font == null)
+			if (font == null)
 			{
 				return "";
 			}
 			string text = "";
-			if (Font.FontName != null)
+			if (font.FontName != null)
 			{
-				text = text + Font.FontName + ",";
+				text = text + font.FontName + ",";
 			}
-			if (Font.IsBold)
+			if (font.IsBold)
 			{
 				text += "style=Bold";
 			}
@@ -964,7 +964,7 @@ namespace BralaFen.Business
 		/// Adds one enum name for each side drawn solid, bold or extra bold. No qualifying side
 		/// gives "none". "ALL" is returned only when all four alignment names appear in the text.
 		/// </summary>
-		private string tableSumUpdateTheLine(RangeBorderInfoSet tableLine)
+		private string BorderLinesToString(RangeBorderInfoSet tableLine)
 		{
 			string text = "";
 			if (tableLine.Left.Style == BorderLineStyle.Solid || tableLine.Left.Style == BorderLineStyle.BoldSolid || tableLine.Left.Style == BorderLineStyle.BoldSolidStrong)
@@ -1134,7 +1134,7 @@ namespace BralaFen.Business
 		/// Writes one empty cell per column, starting at column 1 because column 0 holds zone
 		/// labels. Lefts accumulate: widths 80 and 60 give lefts 0 and 80.
 		/// </summary>
-		private void smpFillRows(XElement b, ref DataWriteHelper.ReoGridV1 appdata)
+		private void smpFillRows(XElement b, ref FillRowsContext appdata)
 		{
 			double num = 0.0;
 			double num2 = 0.0;
@@ -1182,7 +1182,7 @@ namespace BralaFen.Business
 		/// The filler DataBand is marked with the 填充空行 attribute so it can be told apart from data
 		/// bands.
 		/// </summary>
-		private XElement smpFillSpace(XElement parent, ref DataWriteHelper.ReoGridV1 appdata)
+		private XElement smpFillSpace(XElement parent, ref FillRowsContext appdata)
 		{
 			XElement xelement = base.AddChildElement(parent, CxEnum.RName.DataBand.ToString());
 			this.iBandZoneString++;
@@ -1404,7 +1404,7 @@ namespace BralaFen.Business
 						}
 						if (text.Contains(CxEnum.ZoneName.图标.ToString()))
 						{
-							this.hasExportHasIcon = true;
+							this.exportHasIcon = true;
 							XElement xelement = base.AddChildElement(b, CxEnum.ReportInfoA.Info.ToString());
 							// The icon element reuses the current cell counter without increasing
 							// it.
@@ -1417,7 +1417,7 @@ namespace BralaFen.Business
 							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), (int)num);
 							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Height.ToString(), rowHeight);
 							RangeBorderInfoSet rangeBorderInfoSet = worksheet.GetRangeBorders(worksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All, true);
-							this.AddAttribute(xelement, CxEnum.ReportPageA.BorderPositions.ToString(), this.tableSumUpdateTheLine(rangeBorderInfoSet));
+							this.AddAttribute(xelement, CxEnum.ReportPageA.BorderPositions.ToString(), this.BorderLinesToString(rangeBorderInfoSet));
 							this.AddAttribute(xelement, CxEnum.InfoTitleA.CanGrow.ToString(), "true");
 							this.AddAttribute(xelement, CxEnum.ReportPageA.Text.ToString(), text.Replace(CxEnum.ZoneName.图标.ToString(), ""));
 							this.AddAttribute(xelement, CxEnum.InfoTitleA.Action.ToString(), text.Replace(CxEnum.ZoneName.图标.ToString(), "").Replace("_特殊行", "").Replace("_无数据不显示", ""));
@@ -1460,9 +1460,9 @@ namespace BralaFen.Business
 							}
 							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Height.ToString(), num5);
 							RangeBorderInfoSet rangeBorderInfoSet2 = worksheet.GetRangeBorders(worksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All, true);
-							this.AddAttribute(xelement2, CxEnum.ReportPageA.BorderPositions.ToString(), this.tableSumUpdateTheLine(rangeBorderInfoSet2));
-							this.textAlignmentRegion(xelement2, rangeBorderInfoSet2);
-							this.andText(xelement2, cell);
+							this.AddAttribute(xelement2, CxEnum.ReportPageA.BorderPositions.ToString(), this.BorderLinesToString(rangeBorderInfoSet2));
+							this.addBorderLineStyles(xelement2, rangeBorderInfoSet2);
+							this.addText(xelement2, cell);
 							bool isKeepAspectRatio = IsKeepAspectRatio;
 							if (cell.ForbidToGrow)
 							{
@@ -1524,7 +1524,7 @@ namespace BralaFen.Business
 		/// <summary>
 		/// Maps BoldSolid to line style 2 and BoldSolidStrong to 3. Other styles add no attribute.
 		/// </summary>
-		private void textAlignmentRegion(XElement xe, RangeBorderInfoSet nowBorder)
+		private void addBorderLineStyles(XElement xe, RangeBorderInfoSet nowBorder)
 		{
 			if (xe == null)
 			{
@@ -1576,7 +1576,7 @@ namespace BralaFen.Business
 		/// Empty text writes an empty Text attribute and leaves any pending fill-row text for a
 		/// later cell.
 		/// </summary>
-		private void andText(XElement newCell, unvell.ReoGrid.Cell myCell)
+		private void addText(XElement newCell, unvell.ReoGrid.Cell myCell)
 		{
 			string text = string.Empty;
 			if (string.IsNullOrEmpty(myCell.DisplayText))
@@ -1746,7 +1746,7 @@ namespace BralaFen.Business
 
 		private int iBandZoneString;
 
-		private int ReportTitleBand;
+		private int iReportTitleBand;
 
 		private int iZoneRow;
 
@@ -1756,7 +1756,7 @@ namespace BralaFen.Business
 
 		private int iFootRow;
 
-		private bool hasExportHasIcon;
+		private bool exportHasIcon;
 
 		private bool isAddScript = false;
 
@@ -1785,9 +1785,9 @@ namespace BralaFen.Business
 		/// Carries what the filler-row writers need between calls. It is passed by ref.
 		/// </summary>
 		[StructLayout(LayoutKind.Auto)]
-		private struct ReoGridV1
+		private struct FillRowsContext
 		{
-			public DataWriteHelper samp;
+			public DataWriteHelper writer;
 
 			public Worksheet currentWorksheet;
 
