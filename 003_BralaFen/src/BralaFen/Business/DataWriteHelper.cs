@@ -132,10 +132,9 @@ namespace BralaFen.Business
 			foreach (TableDataSource tableDataSource in this.myReportDesignerData.TableDataSources)
 			{
 				XElement xelement2 = base.AddChildElement(xelement, "TableDataSource");
-				Type type = tableDataSource.GetType();
 				// Every public property with a non-null value becomes an attribute of the same
 				// name.
-				this.addAttributesFromTypeInfo(type, xelement2, tableDataSource);
+				this.addAttributesFromTypeInfo(tableDataSource.GetType(), xelement2, tableDataSource);
 				foreach (Column column in tableDataSource.Columns)
 				{
 					XElement xelement3 = base.AddChildElement(xelement2, "Column");
@@ -152,8 +151,7 @@ namespace BralaFen.Business
 			foreach (Relation relation in this.myReportDesignerData.Relations)
 			{
 				XElement xelement5 = base.AddChildElement(xelement, "Relation");
-				Type type2 = relation.GetType();
-				this.addAttributesFromTypeInfo(type2, xelement5, relation);
+				this.addAttributesFromTypeInfo(relation.GetType(), xelement5, relation);
 			}
 			foreach (jAggregate aggregate in this.myReportDesignerData.Aggregates)
 			{
@@ -188,16 +186,16 @@ namespace BralaFen.Business
 		/// Columns is skipped because the caller writes columns as child elements. Null properties
 		/// get no attribute.
 		/// </summary>
-		private void addAttributesFromTypeInfo(Type typeInfo, XElement xtables, object reoGridDataInfo)
+		private void addAttributesFromTypeInfo(Type typeInfo, XElement element, object instance)
 		{
 			PropertyInfo[] properties = typeInfo.GetProperties();
 			foreach (PropertyInfo propertyInfo in properties)
 			{
 				string name = propertyInfo.Name;
-				object value = propertyInfo.GetValue(reoGridDataInfo, null);
+				object value = propertyInfo.GetValue(instance, null);
 				if (value != null && name != "Columns")
 				{
-					base.AddAttribute(xtables, name, value);
+					base.AddAttribute(element, name, value);
 				}
 			}
 		}
@@ -228,12 +226,12 @@ namespace BralaFen.Business
 		/// kinds of parentheses are stripped, then the regex class, and a leading Latin letter gets
 		/// an "a" prefix: "Sales-(Q1)" becomes "SalesQ1" and then "aSalesQ1".
 		/// </summary>
-		private string smpChineseOrNameToLetterName(string c)
+		private string smpChineseOrNameToLetterName(string name)
 		{
 			string text = "Report";
-			if (!string.IsNullOrEmpty(c))
+			if (!string.IsNullOrEmpty(name))
 			{
-				text = c.Trim().Replace(" ", "").Replace("\r", "").Replace("\r\n", "").Replace("\r\n\r", "").Replace("\t", "").Replace("-", "").Replace("(", "").Replace(")", "").Replace("（", "").Replace("）", "").Replace(" ", "");
+				text = name.Trim().Replace(" ", "").Replace("\r", "").Replace("\r\n", "").Replace("\r\n\r", "").Replace("\t", "").Replace("-", "").Replace("(", "").Replace(")", "").Replace("（", "").Replace("）", "").Replace(" ", "");
 				// Inside this class "*-+" is a range from '*' to '+', not a literal hyphen.
 				// Hyphens are already removed by the Replace chain above.
 				string pattern = "[~!@#$%^&*-+=?/:;”‘’,.<>]";
@@ -486,7 +484,7 @@ namespace BralaFen.Business
 			}
 			// When the flag is set, every cell directly in this band gets a single bottom line.
 			// Cells in nested bands are not touched.
-			if(xelement != null && myReportDesignerData.AS_ThinColumnFootBand_BottomLine && xelement != null)
+			if(xelement != null && myReportDesignerData.AS_ThinColumnFootBand_BottomLine)
 			{
 				List<XElement> xcells = xelement.Elements(CxEnum.RName.Cell.ToString()).ToList();
 				if (xcells != null && xcells.Count > 0)
@@ -530,7 +528,7 @@ namespace BralaFen.Business
 				this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Height.ToString(), (double)num);
 			}
 			// When the flag is set, every direct cell gets a thin bottom line.
-			if(xelement != null && myReportDesignerData.AS_ThinReportSummanyBand_TopLine && xelement != null)
+			if(xelement != null && myReportDesignerData.AS_ThinReportSummanyBand_TopLine)
 			{
 				List<XElement> xcells = xelement.Elements(CxEnum.RName.Cell.ToString()).ToList();
 				if (xcells != null && xcells.Count > 0)
@@ -653,10 +651,10 @@ namespace BralaFen.Business
 			if (b.Element(CxEnum.ZoneName.报表头_组.ToString()) != null)
 			{
 				XElement xelement2 = b.Element(CxEnum.ZoneName.报表头_组.ToString());
-				XElement xhowArray = this.smpFillSpace(xelement2, ref appdata);
+				XElement fillBand = this.smpFillSpace(xelement2, ref appdata);
 				if (!string.IsNullOrEmpty(this.myReportDesignerData.EmptyRowsPrintOn) && this.myReportDesignerData.EmptyRowsPrintOn == "空数据时")
 				{
-					this.AddAttribute(xhowArray, CxEnum.RName.PrintOn.ToString(), "NoData");
+					this.AddAttribute(fillBand, CxEnum.RName.PrintOn.ToString(), "NoData");
 					return;
 				}
 			}
@@ -664,8 +662,8 @@ namespace BralaFen.Business
 			{
 				if (b.Element(CxEnum.ZoneName.计算列.ToString()) != null)
 				{
-					XElement howArray = b.Element(CxEnum.ZoneName.计算列.ToString());
-					this.smpFillSpace(howArray, ref appdata);
+					XElement countBand = b.Element(CxEnum.ZoneName.计算列.ToString());
+					this.smpFillSpace(countBand, ref appdata);
 					return;
 				}
 				XElement xelement3 = base.AddChildElement(b, CxEnum.ZoneName.报表头_组.ToString());
@@ -674,10 +672,10 @@ namespace BralaFen.Business
 				this.AddAttribute(xelement3, CxEnum.ReportTitleBandA.Width.ToString(), this.myReportDesignerData.ReportWidth);
 				this.AddAttribute(xelement3, CxEnum.ReportTitleBandA.Top.ToString(), this.SumZoneHeight);
 				this.AddAttribute(xelement3, CxEnum.ReportTitleBandA.CanBreak.ToString(), true);
-				XElement xhowArray3 = this.smpFillSpace(xelement3, ref appdata);
+				XElement fillBand = this.smpFillSpace(xelement3, ref appdata);
 				if (!string.IsNullOrEmpty(this.myReportDesignerData.EmptyRowsPrintOn) && this.myReportDesignerData.EmptyRowsPrintOn == "空数据时")
 				{
-					this.AddAttribute(xhowArray3, CxEnum.RName.PrintOn.ToString(), "NoData");
+					this.AddAttribute(fillBand, CxEnum.RName.PrintOn.ToString(), "NoData");
 				}
 			}
 		}
@@ -908,17 +906,12 @@ namespace BralaFen.Business
 		/// A null value or an unlisted member gives "". The middle alignment reuses the
 		/// Center_Align name.
 		/// </summary>
-		private string VerticalPositionToString(CxModel.VerticalPosition? siteBase)
+		private string VerticalPositionToString(CxModel.VerticalPosition? position)
 		{
-			if (siteBase == null)
-			{
-				return "";
-			}
 			string result = "";
-			CxModel.VerticalPosition? verticalPosition = siteBase;
-			if (verticalPosition != null)
+			if (position != null)
 			{
-				switch (verticalPosition.GetValueOrDefault())
+				switch (position.GetValueOrDefault())
 				{
 				case CxModel.VerticalPosition.TopAlign:
 					result = CxEnum.HorizontalA.Top_Align.ToString();
@@ -934,17 +927,12 @@ namespace BralaFen.Business
 			return result;
 		}
 
-		private string HorizontalPositionToString(CxModel.HorizontalPosition? siteBase)
+		private string HorizontalPositionToString(CxModel.HorizontalPosition? position)
 		{
-			if (siteBase == null)
-			{
-				return "";
-			}
 			string result = "";
-			CxModel.HorizontalPosition? horizontalPosition = siteBase;
-			if (horizontalPosition != null)
+			if (position != null)
 			{
-				switch (horizontalPosition.GetValueOrDefault())
+				switch (position.GetValueOrDefault())
 				{
 				case CxModel.HorizontalPosition.LeftAlign:
 					result = CxEnum.HorizontalA.Left_Align.ToString();
@@ -1125,9 +1113,7 @@ namespace BralaFen.Business
 			{
 				return "";
 			}
-			FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(text);
-			string productVersion = versionInfo.ProductVersion;
-			return productVersion;
+			return FileVersionInfo.GetVersionInfo(text).ProductVersion;
 		}
 
 		/// <summary>
@@ -1325,31 +1311,31 @@ namespace BralaFen.Business
 		/// </summary>
 		private void smpZoneRow(XElement b, Worksheet worksheet, int rowNumber, string zoneRowName = "", double topvalue = 0.0)
 		{
-			bool IsKeepAspectRatio = false;
+			bool canGrow = false;
 			bool canShrink = false;
 			if (zoneRowName == CxEnum.ZoneName.报表标题.ToString() || zoneRowName == CxEnum.ZoneName.顶端.ToString())
 			{
 				global::CxModel.Model.ZoneRow zoneRow = this.myReportDesignerData.TopRows.Find((ZoneRow p) => p.ID == rowNumber);
-				IsKeepAspectRatio = zoneRow.自动扩大;
+				canGrow = zoneRow.自动扩大;
 				canShrink = zoneRow.填充至底部;
 			}
 			else if (zoneRowName == CxEnum.ZoneName.报表页脚.ToString())
 			{
 				global::CxModel.Model.ZoneRow zoneRow2 = this.myReportDesignerData.FootRows.Find((ZoneRow p) => p.ID == rowNumber);
-				IsKeepAspectRatio = zoneRow2.自动扩大;
+				canGrow = zoneRow2.自动扩大;
 				canShrink = zoneRow2.填充至底部;
 			}
 			else
 			{
 				global::CxModel.Model.ZoneRow zoneRow3 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == rowNumber);
-				IsKeepAspectRatio = zoneRow3.自动扩大;
+				canGrow = zoneRow3.自动扩大;
 				canShrink = zoneRow3.填充至底部;
 			}
 			// A row inside a merged label block is offset down by the heights of the block's
 			// earlier rows.
 			double cellTop = this.GetMergedAreaFirstCellTopValue(worksheet, rowNumber) + topvalue;
 			double rowHeight = (double)worksheet.GetRowHeight(rowNumber);
-			double SumWidthToTopValue = 0.0;
+			double cellLeft = 0.0;
 			for (int i = 1; i < worksheet.ColumnCount; i++)
 			{
 				RangePosition mergedRange = worksheet.CheckMergedRange(RangePosition.FromCellPosition(rowNumber, i, rowNumber, i));
@@ -1376,15 +1362,15 @@ namespace BralaFen.Business
 				}
 				if (cell != null)
 				{
-					ushort num = worksheet.GetColumnWidth(i);
+					ushort columnWidth = worksheet.GetColumnWidth(i);
 					string text = string.Empty;
 					if (cell.IsMergedCell && worksheet.IsValidCell(rowNumber, i))
 					{
-						num = 0;
+						columnWidth = 0;
 						short colspan = cell.GetColspan();
 						for (int k = 0; k < (int)colspan; k++)
 						{
-							num += worksheet.GetColumnWidth(i + k);
+							columnWidth += worksheet.GetColumnWidth(i + k);
 						}
 						// A merge across columns sums their widths, and i skips past the covered
 						// columns.
@@ -1394,7 +1380,7 @@ namespace BralaFen.Business
 					// its width.
 					if (!cell.IsValidCell)
 					{
-						SumWidthToTopValue += (double)num;
+						cellLeft += columnWidth;
 					}
 					else
 					{
@@ -1409,72 +1395,72 @@ namespace BralaFen.Business
 							// The icon element reuses the current cell counter without increasing
 							// it.
 							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCellZoneString.ToString());
-							this.AddAttribute(xelement, CxEnum.InfoTitleA.Left.ToString(), SumWidthToTopValue);
+							this.AddAttribute(xelement, CxEnum.InfoTitleA.Left.ToString(), cellLeft);
 							if (cellTop > 0.0)
 							{
 								this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Top.ToString(), cellTop);
 							}
-							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), (int)num);
+							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), (int)columnWidth);
 							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Height.ToString(), rowHeight);
 							RangeBorderInfoSet rangeBorderInfoSet = worksheet.GetRangeBorders(worksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All, true);
 							this.AddAttribute(xelement, CxEnum.ReportPageA.BorderPositions.ToString(), this.BorderLinesToString(rangeBorderInfoSet));
 							this.AddAttribute(xelement, CxEnum.InfoTitleA.CanGrow.ToString(), "true");
 							this.AddAttribute(xelement, CxEnum.ReportPageA.Text.ToString(), text.Replace(CxEnum.ZoneName.图标.ToString(), ""));
 							this.AddAttribute(xelement, CxEnum.InfoTitleA.Action.ToString(), text.Replace(CxEnum.ZoneName.图标.ToString(), "").Replace("_特殊行", "").Replace("_无数据不显示", ""));
-							SumWidthToTopValue += (double)num;
+							cellLeft += columnWidth;
 						}
 						else
 						{
 							XElement xelement2 = base.AddChildElement(b, CxEnum.RName.Cell.ToString());
 							this.iCellZoneString++;
 							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCellZoneString.ToString());
-							double num2 = SumWidthToTopValue;
+							double left = cellLeft;
 							// Custom margins shrink the box inward: width 100 with left 5 and
 							// right 5 gives left +5 and width 90.
 							if (cell.CustomMargin)
 							{
-								num2 += (double)cell.LeftMargin;
+								left += cell.LeftMargin;
 							}
-							this.AddAttribute(xelement2, CxEnum.InfoTitleA.Left.ToString(), num2);
-							SumWidthToTopValue += (double)num;
-							double num3 = cellTop;
+							this.AddAttribute(xelement2, CxEnum.InfoTitleA.Left.ToString(), left);
+							cellLeft += columnWidth;
+							double top = cellTop;
 							if (cell.CustomMargin)
 							{
-								num3 += (double)cell.TopMargin;
+								top += cell.TopMargin;
 							}
 							// Top is written only when it is above 0.
-							if (num3 > 0.0)
+							if (top > 0.0)
 							{
-								this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Top.ToString(), num3);
+								this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Top.ToString(), top);
 							}
-							double num4 = (double)num;
+							double width = columnWidth;
 							if (cell.CustomMargin)
 							{
-								num4 = num4 - (double)cell.LeftMargin - (double)cell.RightMargin;
+								width = width - cell.LeftMargin - cell.RightMargin;
 							}
-							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Width.ToString(), num4);
-							double num5 = rowHeight;
+							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Width.ToString(), width);
+							double height = rowHeight;
 							if (cell.CustomMargin)
 							{
-								num5 = num5 - (double)cell.TopMargin - (double)cell.BottomMargin;
+								height = height - cell.TopMargin - cell.BottomMargin;
 							}
-							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Height.ToString(), num5);
+							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Height.ToString(), height);
 							RangeBorderInfoSet rangeBorderInfoSet2 = worksheet.GetRangeBorders(worksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All, true);
 							this.AddAttribute(xelement2, CxEnum.ReportPageA.BorderPositions.ToString(), this.BorderLinesToString(rangeBorderInfoSet2));
 							this.addBorderLineStyles(xelement2, rangeBorderInfoSet2);
 							this.addText(xelement2, cell);
-							bool isKeepAspectRatio = IsKeepAspectRatio;
+							bool cellCanGrow = canGrow;
 							if (cell.ForbidToGrow)
 							{
-								isKeepAspectRatio = false;
+								cellCanGrow = false;
 							}
-							bool canShrink2 = canShrink;
+							bool cellCanShrink = canShrink;
 							if (cell.ForbidToGrowBottom)
 							{
-								canShrink2 = false;
+								cellCanShrink = false;
 							}
-							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.CanGrow.ToString(), isKeepAspectRatio);
-							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.CanShrink.ToString(), canShrink2);
+							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.CanGrow.ToString(), cellCanGrow);
+							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.CanShrink.ToString(), cellCanShrink);
 							this.AddAttribute(xelement2, CxEnum.ReportPageA.HideZeros.ToString(), this.myReportDesignerData.HideZeros);
 							this.AddAttribute(xelement2, CxEnum.RName.FormatJson.ToString(), "");
 							if (cell.CustomPadding)
@@ -1666,14 +1652,12 @@ namespace BralaFen.Business
 		{
 			double num = 0.0;
 			unvell.ReoGrid.Cell nowCell = worksheet.GetCell(rowNumber, 0);
-			double num2 = 0.0;
 			unvell.ReoGrid.Cell mergedSource = worksheet.GetMergedCellOfRange(nowCell);
 			if (nowCell != null && nowCell.InsideMergedRange)
 			{
 				for (int i = mergedSource.PositionAsRange.StartPos.Row; i < rowNumber; i++)
 				{
-					num2 = (double)worksheet.GetRowHeight(i);
-					num += num2;
+					num += worksheet.GetRowHeight(i);
 				}
 			}
 			return num;
