@@ -266,7 +266,7 @@ namespace BralaFen.Business
 				{
 					'_'
 				}).LastOrDefault<string>();
-				global::CxModel.Model.ZoneRow zonerow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == i);
+				ZoneRow zonerow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == i);
 				if (firstColumnCellData == CxEnum.ZoneName.关联表.ToString())
 				{
 					this.smpRelatedData(b, worksheet, ref i);
@@ -283,7 +283,7 @@ namespace BralaFen.Business
 				{
 					// The walk jumps to the zone's main row and builds the band from there, even
 					// when the label sat on a different row of the zone.
-					global::CxModel.Model.ZoneRow zoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zonerow.Zone.ID && p.ZoneType == ZoneType.MainRow);
+					ZoneRow zoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zonerow.Zone.ID && p.ZoneType == ZoneType.MainRow);
 					if (zoneRow != null)
 					{
 						i = zoneRow.ID;
@@ -307,14 +307,14 @@ namespace BralaFen.Business
 		/// Emits one band for a zone, then its head band, its own rows, its child zones (nested
 		/// inside, recursively) and finally its foot band. rowNumber ends on the last row consumed.
 		/// </summary>
-		private void smpPageBandInfo(global::CxModel.Model.ZoneRow myZoneRow, XElement b, Worksheet worksheet, ref int rowNumber)
+		private void smpPageBandInfo(ZoneRow myZoneRow, XElement b, Worksheet worksheet, ref int rowNumber)
 		{
 			XElement b2 = base.AddChildElement(b, "ReportTitleBand");
 			this.iReportTitleBand++;
 			int num = rowNumber;
 			ushort rowHeight = worksheet.GetRowHeight(rowNumber);
 			string text = "";
-			global::CxModel.Model.ZoneRow zoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
+			ZoneRow zoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
 			if (zoneRow != null)
 			{
 				text = zoneRow.DistintID;
@@ -355,7 +355,7 @@ namespace BralaFen.Business
 				this.AddAttribute(b2, CxEnum.ReportTitleBandA.Filter.ToString(), this.smpGetFilterString(zoneInfo?.dataFilter));
 				if (zoneInfo.IsHeadRow)
 				{
-					global::CxModel.Model.ZoneRow obj = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
+					ZoneRow obj = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
 					this.smpPageHeaderBand(b2, worksheet, obj.ID);
 				}
 				if (zoneInfo.数据区不显示)
@@ -382,7 +382,7 @@ namespace BralaFen.Business
 						this.AddAttribute(b2, CxEnum.ReportTitleBandA.Visible.ToString(), true);
 					}
 				}
-				global::CxModel.Model.ZoneRow obj2 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
+				ZoneRow obj2 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
 				if (obj2 != null)
 				{
 					// Child zones are emitted in the order of their first row in the sheet, not in
@@ -390,7 +390,7 @@ namespace BralaFen.Business
 					IEnumerable<Zone> list2 = obj2.Zone.ChildRow.OrderBy((Zone x) => this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone.ID == x.ID)?.ID);
 					foreach (Zone childZoneItem in list2)
 					{
-						global::CxModel.Model.ZoneRow childZoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == childZoneItem.ID && p.ZoneType == ZoneType.MainRow);
+						ZoneRow childZoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == childZoneItem.ID && p.ZoneType == ZoneType.MainRow);
 						if (childZoneRow != null)
 						{
 							// rowNumber is moved to each child's main row so the caller resumes
@@ -404,7 +404,7 @@ namespace BralaFen.Business
 				{
 					// The foot band is written after the children, so it closes the zone in output
 					// order.
-					global::CxModel.Model.ZoneRow obj3 = this.myReportDesignerData.ZoneRows.FirstOrDefault((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow);
+					ZoneRow obj3 = this.myReportDesignerData.ZoneRows.FirstOrDefault((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow);
 					if (obj3 != null)
 					{
 						rowNumber = obj3.ID;
@@ -436,10 +436,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<global::CxModel.Model.ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageHeaderRow
-				select p).ToList<global::CxModel.Model.ZoneRow>();
-				foreach (global::CxModel.Model.ZoneRow zoneRow in list2)
+				select p).ToList();
+				foreach (ZoneRow zoneRow in list2)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					// The sum is a ushort and wraps past 65535 without an error, since the
@@ -471,10 +471,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<global::CxModel.Model.ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageRow
-				select p).ToList<global::CxModel.Model.ZoneRow>();
-				foreach (global::CxModel.Model.ZoneRow zoneRow in list2)
+				select p).ToList();
+				foreach (ZoneRow zoneRow in list2)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -517,10 +517,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<global::CxModel.Model.ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow
-				select p).ToList<global::CxModel.Model.ZoneRow>();
-				foreach (global::CxModel.Model.ZoneRow zoneRow in list2)
+				select p).ToList();
+				foreach (ZoneRow zoneRow in list2)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -568,10 +568,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.RepeatHeader.ToString(), true);
 				}
-				List<global::CxModel.Model.ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow
-				select p).ToList<global::CxModel.Model.ZoneRow>();
-				foreach (global::CxModel.Model.ZoneRow zoneRow in list2)
+				select p).ToList();
+				foreach (ZoneRow zoneRow in list2)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -607,10 +607,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.RepeatHeader.ToString(), true);
 				}
-				List<global::CxModel.Model.ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow
-				select p).ToList<global::CxModel.Model.ZoneRow>();
-				foreach (global::CxModel.Model.ZoneRow zoneRow in list2)
+				select p).ToList();
+				foreach (ZoneRow zoneRow in list2)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -1315,19 +1315,19 @@ namespace BralaFen.Business
 			bool canShrink = false;
 			if (zoneRowName == CxEnum.ZoneName.报表标题.ToString() || zoneRowName == CxEnum.ZoneName.顶端.ToString())
 			{
-				global::CxModel.Model.ZoneRow zoneRow = this.myReportDesignerData.TopRows.Find((ZoneRow p) => p.ID == rowNumber);
+				ZoneRow zoneRow = this.myReportDesignerData.TopRows.Find((ZoneRow p) => p.ID == rowNumber);
 				canGrow = zoneRow.自动扩大;
 				canShrink = zoneRow.填充至底部;
 			}
 			else if (zoneRowName == CxEnum.ZoneName.报表页脚.ToString())
 			{
-				global::CxModel.Model.ZoneRow zoneRow2 = this.myReportDesignerData.FootRows.Find((ZoneRow p) => p.ID == rowNumber);
+				ZoneRow zoneRow2 = this.myReportDesignerData.FootRows.Find((ZoneRow p) => p.ID == rowNumber);
 				canGrow = zoneRow2.自动扩大;
 				canShrink = zoneRow2.填充至底部;
 			}
 			else
 			{
-				global::CxModel.Model.ZoneRow zoneRow3 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == rowNumber);
+				ZoneRow zoneRow3 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == rowNumber);
 				canGrow = zoneRow3.自动扩大;
 				canShrink = zoneRow3.填充至底部;
 			}
