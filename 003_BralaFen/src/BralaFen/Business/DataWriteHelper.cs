@@ -55,14 +55,14 @@ namespace BralaFen.Business
 		/// </summary>
 		private void smpInit()
 		{
-			this.iBandZoneString = 0;
+			this.iDataBand = 0;
 			this.iTopCount = 0;
 			this.iZoneZeroNode = 0;
-			this.iCellZoneString = 0;
+			this.iCell = 0;
 			this.iReportTitleBand = 0;
 			this.iZoneRow = 0;
 			this.iCountZone = 0;
-			this.iChildZoneString = 0;
+			this.iPageHead = 0;
 		}
 
 		/// <summary>
@@ -588,8 +588,8 @@ namespace BralaFen.Business
 		{
 			ushort num = 0;
 			XElement xelement = base.AddChildElement(b, CxEnum.ZoneName.thead.ToString());
-			this.iChildZoneString++;
-			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "ReportPageHead" + this.iChildZoneString.ToString());
+			this.iPageHead++;
+			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "ReportPageHead" + this.iPageHead.ToString());
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Top.ToString(), this.SumZoneHeight);
 			// num is still 0 here too, so the running top grows by 4.0 only.
 			this.SumZoneHeight += (double)num;
@@ -706,8 +706,8 @@ namespace BralaFen.Business
 		private XElement smpFillSpace(XElement b, Worksheet worksheet, int rowNumber, bool firstRow = false, bool lastRow = false)
 		{
 			XElement xelement = base.AddChildElement(b, CxEnum.RName.DataBand.ToString());
-			this.iBandZoneString++;
-			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "DataBand" + this.iBandZoneString.ToString());
+			this.iDataBand++;
+			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "DataBand" + this.iDataBand.ToString());
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Top.ToString(), this.SumZoneHeight);
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), this.myReportDesignerData.ReportWidth);
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Height.ToString(), (int)worksheet.GetRowHeight(rowNumber));
@@ -756,8 +756,8 @@ namespace BralaFen.Business
 		private void addTitle(XElement b, Worksheet worksheet, ref int rowNumber)
 		{
 			XElement xelement = base.AddChildElement(b, "ReportTitle");
-			this.iRowZeroString++;
-			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "RowZero" + this.iRowZeroString.ToString());
+			this.iRowZero++;
+			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "RowZero" + this.iRowZero.ToString());
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), this.myReportDesignerData.ReportWidth);
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CanBreak.ToString(), true);
 			int num = rowNumber;
@@ -1131,8 +1131,8 @@ namespace BralaFen.Business
 				{
 					num2 = (double)appdata.currentWorksheet.GetColumnWidth(i);
 					XElement xelement = base.AddChildElement(b, CxEnum.RName.Cell.ToString());
-					this.iCellZoneString++;
-					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCellZoneString.ToString());
+					this.iCell++;
+					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCell.ToString());
 					this.AddAttribute(xelement, CxEnum.InfoTitleA.Left.ToString(), num);
 					num += num2;
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), num2);
@@ -1171,8 +1171,8 @@ namespace BralaFen.Business
 		private XElement smpFillSpace(XElement parent, ref FillRowsContext appdata)
 		{
 			XElement xelement = base.AddChildElement(parent, CxEnum.RName.DataBand.ToString());
-			this.iBandZoneString++;
-			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "DataBand" + this.iBandZoneString.ToString());
+			this.iDataBand++;
+			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "DataBand" + this.iDataBand.ToString());
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Width.ToString(), this.myReportDesignerData.ReportWidth);
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Height.ToString(), appdata.height);
 			this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CanBreak.ToString(), true);
@@ -1394,7 +1394,7 @@ namespace BralaFen.Business
 							XElement xelement = base.AddChildElement(b, CxEnum.ReportInfoA.Info.ToString());
 							// The icon element reuses the current cell counter without increasing
 							// it.
-							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCellZoneString.ToString());
+							this.AddAttribute(xelement, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCell.ToString());
 							this.AddAttribute(xelement, CxEnum.InfoTitleA.Left.ToString(), cellLeft);
 							if (cellTop > 0.0)
 							{
@@ -1412,8 +1412,8 @@ namespace BralaFen.Business
 						else
 						{
 							XElement xelement2 = base.AddChildElement(b, CxEnum.RName.Cell.ToString());
-							this.iCellZoneString++;
-							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCellZoneString.ToString());
+							this.iCell++;
+							this.AddAttribute(xelement2, CxEnum.ReportTitleBandA.Name.ToString(), "Cell" + this.iCell.ToString());
 							double left = cellLeft;
 							// Custom margins shrink the box inward: width 100 with left 5 and
 							// right 5 gives left +5 and width 90.
@@ -1720,15 +1720,15 @@ namespace BralaFen.Business
 
 		private double sumZoneHeight;
 
-		private int iRowZeroString;
+		private int iRowZero;
 
 		private int iTopCount;
 
 		private int iZoneZeroNode;
 
-		private int iCellZoneString;
+		private int iCell;
 
-		private int iBandZoneString;
+		private int iDataBand;
 
 		private int iReportTitleBand;
 
@@ -1736,7 +1736,7 @@ namespace BralaFen.Business
 
 		private int iCountZone;
 
-		private int iChildZoneString;
+		private int iPageHead;
 
 		private int iFootRow;
 
