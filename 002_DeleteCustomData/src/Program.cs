@@ -31,12 +31,8 @@ namespace DeleteCustomData
         /// </summary>
         private static string GetTargetDirectory()
         {
-            string targetDirectory = "";
-
             //默认路径
-            targetDirectory = System.IO.Path.Combine(Application.StartupPath, "用户");
-
-            return targetDirectory;
+            return Path.Combine(Application.StartupPath, "用户");
         }
     }
 }
