@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using CxModel;
@@ -355,8 +354,8 @@ namespace BralaFen.Business
 				this.AddAttribute(b2, CxEnum.ReportTitleBandA.Filter.ToString(), this.smpGetFilterString(zoneInfo?.dataFilter));
 				if (zoneInfo.IsHeadRow)
 				{
-					ZoneRow obj = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
-					this.smpPageHeaderBand(b2, worksheet, obj.ID);
+					ZoneRow headRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
+					this.smpPageHeaderBand(b2, worksheet, headRow.ID);
 				}
 				if (zoneInfo.数据区不显示)
 				{
@@ -382,13 +381,13 @@ namespace BralaFen.Business
 						this.AddAttribute(b2, CxEnum.ReportTitleBandA.Visible.ToString(), true);
 					}
 				}
-				ZoneRow obj2 = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
-				if (obj2 != null)
+				ZoneRow mainRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.ID == num);
+				if (mainRow != null)
 				{
 					// Child zones are emitted in the order of their first row in the sheet, not in
 					// their list order.
-					IEnumerable<Zone> list2 = obj2.Zone.ChildRow.OrderBy((Zone x) => this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone.ID == x.ID)?.ID);
-					foreach (Zone childZoneItem in list2)
+					IEnumerable<Zone> childZones = mainRow.Zone.ChildRow.OrderBy((Zone x) => this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone.ID == x.ID)?.ID);
+					foreach (Zone childZoneItem in childZones)
 					{
 						ZoneRow childZoneRow = this.myReportDesignerData.ZoneRows.Find((ZoneRow p) => p.Zone?.ID == childZoneItem.ID && p.ZoneType == ZoneType.MainRow);
 						if (childZoneRow != null)
@@ -404,10 +403,10 @@ namespace BralaFen.Business
 				{
 					// The foot band is written after the children, so it closes the zone in output
 					// order.
-					ZoneRow obj3 = this.myReportDesignerData.ZoneRows.FirstOrDefault((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow);
-					if (obj3 != null)
+					ZoneRow footRow = this.myReportDesignerData.ZoneRows.FirstOrDefault((ZoneRow p) => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow);
+					if (footRow != null)
 					{
-						rowNumber = obj3.ID;
+						rowNumber = footRow.ID;
 						this.smpReportSummaryBand(b2, zoneInfo, worksheet, ref rowNumber);
 					}
 				}
@@ -436,10 +435,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> rows = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageHeaderRow
 				select p).ToList();
-				foreach (ZoneRow zoneRow in list2)
+				foreach (ZoneRow zoneRow in rows)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					// The sum is a ushort and wraps past 65535 without an error, since the
@@ -471,10 +470,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> rows = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageRow
 				select p).ToList();
-				foreach (ZoneRow zoneRow in list2)
+				foreach (ZoneRow zoneRow in rows)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -517,10 +516,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.CrossPage.ToString(), true);
 				}
-				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> rows = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow
 				select p).ToList();
-				foreach (ZoneRow zoneRow in list2)
+				foreach (ZoneRow zoneRow in rows)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -568,10 +567,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.RepeatHeader.ToString(), true);
 				}
-				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> rows = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow
 				select p).ToList();
-				foreach (ZoneRow zoneRow in list2)
+				foreach (ZoneRow zoneRow in rows)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -607,10 +606,10 @@ namespace BralaFen.Business
 				{
 					this.AddAttribute(xelement, CxEnum.ReportTitleBandA.RepeatHeader.ToString(), true);
 				}
-				List<ZoneRow> list2 = (from p in this.myReportDesignerData.ZoneRows
+				List<ZoneRow> rows = (from p in this.myReportDesignerData.ZoneRows
 				where p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow
 				select p).ToList();
-				foreach (ZoneRow zoneRow in list2)
+				foreach (ZoneRow zoneRow in rows)
 				{
 					this.smpZoneRow(xelement, worksheet, zoneRow.ID, "", 0.0);
 					num += worksheet.GetRowHeight(zoneRow.ID);
@@ -1768,7 +1767,6 @@ namespace BralaFen.Business
 		/// <summary>
 		/// Carries what the filler-row writers need between calls. It is passed by ref.
 		/// </summary>
-		[StructLayout(LayoutKind.Auto)]
 		private struct FillRowsContext
 		{
 			public DataWriteHelper writer;
